@@ -1,0 +1,193 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+[RequireComponent(typeof(Rigidbody))]
+public class PlayerScript : MonoBehaviour
+{
+    public int HPcurrent = 20;
+    public int HPfull;
+    private float thrust = 15.5f;
+    private Rigidbody rb;
+    private Camera camobj;
+    public Vector3 playerPos;
+    public ProgressBar HPShow;
+    public ColourChange cc;
+    private float smoothSpeed = 0.5f;
+    private float smoothSpeedR2 = 0.75f;
+    private Vector3 offset = new Vector3(-10, 0, 0);
+    private float distToGround;
+
+    [SerializeField] private float groundCheckDistance = 1f;
+
+    public GameObject r2;
+    Animation_runner AR;
+
+    
+
+    public GameObject LeftGO;
+    public GameObject RightGO;
+    public Abilities A1;
+    public Abilities A2;
+    public Abilities A3;
+
+    [SerializeField]private bool hasSword;
+
+    private bool tR;
+    private bool tL = true;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        AR = GetComponent<Animation_runner>();
+
+        HPfull = HPcurrent;
+        rb = GetComponent<Rigidbody>();
+        camobj = Camera.main;
+        distToGround = GetComponent<Collider>().bounds.extents.y;
+    }
+
+    private bool isGrounded()
+    {
+        RaycastHit hit;
+        if(Physics.Raycast(transform.position, Vector3.down, out hit, groundCheckDistance))
+        {
+            if(hit.rigidbody.gameObject.layer == 6){ return true;}else { return false;}
+        }
+
+        return false;
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        HPShow.setmax = HPfull;
+        HPShow.setval = HPcurrent;
+        
+        cc.toggle = isGrounded();
+
+        if(Input.GetKey(KeyCode.Space)){
+
+            if(isGrounded())
+            {
+                rb.AddRelativeForce(Vector3.up * thrust);
+            }
+
+            
+        }
+
+        if(Input.GetKey(KeyCode.A)){
+            rb.AddRelativeForce(Vector3.forward * thrust);
+            if(!tR) {Tright();}
+            
+        }
+
+        if(Input.GetKey(KeyCode.D)){
+           rb.AddRelativeForce(Vector3.back * thrust);
+            if(!tL) {Tleft();}
+        }
+
+        playerPos = transform.position;
+
+        if(Input.GetKey(KeyCode.Keypad1) || Input.GetKey(KeyCode.Alpha1) && hasSword){
+            AR.ani.SetBool("attack", true); 
+        }else
+            AR.ani.SetBool("attack", false);
+
+        if(tR){
+            AR.ani = RightGO.GetComponent<Animator>();
+            AR.character = RightGO;
+        }
+
+        if(tL){
+            AR.ani = LeftGO.GetComponent<Animator>();
+            AR.character = LeftGO;
+        }
+        
+        
+    }
+
+    void Tright()
+    {
+        tR = true;
+        tL = false;
+        RightGO.SetActive(true);
+        LeftGO.SetActive(false);
+    }
+
+    
+
+    void OnTriggerEnter(Collider other)
+    {
+        if(other.CompareTag("SwordPowerup")){
+            hasSword = true;
+            Destroy(other.gameObject);
+            
+        }
+
+        if(other.CompareTag("Enemy"))
+        {
+            if(Input.GetKey(KeyCode.Keypad1) || Input.GetKey(KeyCode.Alpha1) && hasSword)
+            {
+                StartCoroutine(attack(other));
+            }
+        }
+    }
+
+    IEnumerator attack(Collider other)
+    {
+        if(other.gameObject.layer == 3)
+            other.gameObject.GetComponent<NomovEnemy>().hp--;
+
+        if(other.gameObject.layer == 10)
+            other.gameObject.GetComponentInParent<basic_mov>().hp--;
+        yield return new WaitForSeconds(1);
+    }
+
+    void Tleft()
+    {
+        tL = true;
+        tR = false;
+        RightGO.SetActive(false);
+        LeftGO.SetActive(true);
+    }
+
+    private void FixedUpdate()
+    {
+        
+        
+        Vector3 desiredPosition = camobj.transform.position + offset;
+        Vector3 smoothedPostion = Vector3.Lerp(playerPos, desiredPosition, smoothSpeed);
+        camobj.transform.position = new Vector3(-10, smoothedPostion.y, smoothedPostion.z);
+
+
+        Vector3 desiredPositionR2 = r2.transform.position + offset;
+        Vector3 smoothedPostionR2 = Vector3.Lerp(playerPos, desiredPositionR2, smoothSpeedR2);
+        r2.transform.position = new Vector3(-1, r2.transform.position.y, smoothedPostionR2.z);
+    }
+
+    
+    public void damage(int val)
+    {
+        HPcurrent = HPcurrent - val;
+    }
+
+    public bool LorR(Vector3 input)
+    {
+        if(gameObject.transform.position.z > input.z)
+        {
+            return true; //attemped screen left
+        }else
+            return false; //attemped screen right
+    }
+
+    public void TakeDamage(int amount)
+    {
+        HPcurrent -= amount;
+        if(HPcurrent <= 0)
+        {
+            Destroy(gameObject);
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace ranged_enemy
+{
+    public class EnemyRanged : EnemyScript
+    {
+        public GameObject cannon;
+        public GameObject shot;
+
+        Coroutine c;
+        GameObject currentC;
+        protected override void Start()
+        {
+        }
+
+        protected override void Update()
+        {
+            if(!arrived)
+            {
+                if(c != null)
+                {
+                    StopCoroutine(c);
+
+                }
+
+                if(player.LorR(gameObject.transform.position))
+                {
+                    targetOffset = new Vector3(0, 0, -3);
+                }else{
+                    targetOffset = new Vector3(0, 0, 3);
+                }
+                
+            }
+            else
+            {
+                c = StartCoroutine("FireContinuously");
+            }
+
+            
+        }
+
+        IEnumerator FireContinuously()
+        {
+            while (true)
+            {
+                currentC = Instantiate(shot, cannon.transform.position, cannon.transform.rotation);
+                if(currentC != null){ currentC.GetComponent<Rigidbody>().AddForce(new Vector3(0, 0, 3));}
+                yield return new WaitForSeconds(0.75f);
+            }
+        }
+    }
+}
