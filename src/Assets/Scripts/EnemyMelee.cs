@@ -21,6 +21,7 @@ public class EnemyMelee : EnemyScript
     {
         if(InView())
         {
+            Behaviour();
             base.Update();
         }
     }

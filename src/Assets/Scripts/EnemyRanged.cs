@@ -11,6 +11,7 @@ public class EnemyRanged : EnemyScript
     GameObject currentC;
     protected override void Start()
     {
+        base.Start();
     }
 
     protected override void Update()
@@ -36,7 +37,7 @@ public class EnemyRanged : EnemyScript
             c = StartCoroutine("FireContinuously");
         }
 
-        
+        base.Update();
     }
 
     IEnumerator FireContinuously()

@@ -5,7 +5,7 @@ using UnityEngine.AI;
 [RequireComponent(typeof(NavMeshAgent))]
 public class EnemyScript : PositionDebug
 {
-    private int HP;
+    private int HP = 20;
     private NavMeshAgent NMA;
 
     public Transform target;
@@ -28,6 +28,15 @@ public class EnemyScript : PositionDebug
     protected virtual void Update()
     {
 
+        pos = target.position + targetOffset;
+        NMA.SetDestination(pos);
+
+        if((NMA.gameObject.transform.position.x == NMA.destination.x) && (NMA.gameObject.transform.position.z == NMA.destination.z))
+        {
+            arrived = true;
+        }else
+            arrived = false;
+
         if(HP == 0)
             Destroy(this);
 
@@ -35,9 +44,8 @@ public class EnemyScript : PositionDebug
 
     void OnDrawGizmos()
     {
-        
-        
-        DrawPosGizmo(pos, 1.5f, new Color(1.0f, 1.0f, 1.0f));
+        if(target != null)
+        DrawPosGizmo(pos, 1.5f, new Color(Random.Range(0.0f, 1.0f), Random.Range(0.0f, 1.0f), Random.Range(0.0f, 1.0f), Random.Range(0.5f, 1.0f)));
         
     }
 

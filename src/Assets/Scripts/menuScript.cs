@@ -9,7 +9,7 @@ public class menuScript : MonoBehaviour
     public Camera cam1;
     public Camera cam2;
 
-    bool tog;
+    bool tog = true;
 
     // Start is called before the first frame update
     void Start()
@@ -47,8 +47,8 @@ public class menuScript : MonoBehaviour
 
     public void gotooptions(Animator ani)
     {
-        ani.SetBool("ToOptions", false);
-        ani.SetBool("ToMenu", true);
+        ani.SetBool("ToOptions", true);
+        ani.SetBool("ToMenu", false);
         StartCoroutine(optionsTime(ani));
     }
 
@@ -62,14 +62,14 @@ public class menuScript : MonoBehaviour
     IEnumerator menuTime(Animator ani)
     {
         
-        ani.SetBool("ToMenu", false);
         yield return new WaitForSecondsRealtime(0.5f);
+        ani.SetBool("ToMenu", false);
     }
 
     IEnumerator optionsTime(Animator ani)
     {
-        ani.SetBool("ToOptions", false);
         yield return new WaitForSecondsRealtime(0.5f);
+        ani.SetBool("ToOptions", false);
 
     }
 
