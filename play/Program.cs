@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 // Plays the scenes from typed lines, one line a frame: key names held together (A D Space Alpha1 Keypad1 F5),
-// a leading number repeats the line that many frames; in the menu: options, back, play N, exit.
+// a leading number repeats the line that many frames; mouse X Y moves the mouse; in the menu: options, back, play N, exit.
 int frame = 0;
 Application.quitting += () => Environment.Exit(0);
 Scenes.Start(0);
@@ -20,6 +20,11 @@ for(string line; (line = Console.ReadLine()) != null; Show())
     {
         frames = count;
         words.RemoveAt(0);
+    }
+    if(words.Count == 3 && words[0] == "mouse" && float.TryParse(words[1], out float x) && float.TryParse(words[2], out float y))
+    {
+        Input.mousePosition = new Vector3(x, y, 0);
+        words.Clear();
     }
     menuScript menu = UnityEngine.Object.FindObjectOfType<menuScript>();
     if(menu != null && words.Count > 0)
@@ -59,10 +64,11 @@ void Show()
         {
             if(c is Camera cam) s += cam.enabled ? " camera on" : " camera off";
             if(c is Animator a) s += " [" + string.Join(" ", a.flags) + "]";
-            if(c is Image img) s += $" fill {img.fillAmount} {img.color}";
+            if(c is Image img) s += g.GetComponent<ProgressBar>() != null ? " fill " + img.fillAmount : " " + img.color;
             if(c is TextMeshProUGUI t) s += $" \"{t.text}\"";
         }
         Console.WriteLine(s);
     }
     foreach(string d in Gizmos.drawn) Console.WriteLine("gizmo " + d);
+    if(Camera.main != null) Console.WriteLine("mouse " + GameData.mousePos);
 }
