@@ -90,13 +90,13 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        Vector3 local;
-        Transform up;
+        Vector3 _local;
+        Transform _parent;
         public Quaternion rotation = Quaternion.identity;
 
         // a child keeps its world position when its parent is set, then moves with it
-        public Transform parent { get => up; set { Vector3 p = position; up = value; position = p; } }
-        public Vector3 position { get => up == null ? local : up.position + local; set => local = up == null ? value : value - up.position; }
+        public Transform parent { get => _parent; set { Vector3 p = position; _parent = value; position = p; } }
+        public Vector3 position { get => _parent == null ? _local : _parent.position + _local; set => _local = _parent == null ? value : value - _parent.position; }
 
         public void Translate(Vector3 translation, Space relativeTo) { position += relativeTo == Space.Self ? rotation * translation : translation; }
 
@@ -250,8 +250,9 @@ namespace UnityEngine
 
     public static class Input
     {
-        // set by the host: the keys held in this frame and in the one before
-        public static HashSet<KeyCode> keys = new HashSet<KeyCode>(), last = new HashSet<KeyCode>();
+        // the keys held in this frame and the mouse are set by the host; the loop keeps the frame before's keys
+        public static HashSet<KeyCode> keys = new HashSet<KeyCode>();
+        internal static HashSet<KeyCode> last = new HashSet<KeyCode>();
         public static Vector3 mousePosition;
 
         public static bool GetKey(KeyCode key) { return keys.Contains(key); }
