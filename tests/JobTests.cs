@@ -164,7 +164,7 @@ public class JobTests
     [Fact]
     public void EnemyGoesToItsTargetAndDiesAtZeroHp()
     {
-        PlayerScript ps = Level();
+        Level();
         EnemyRanged enemy = Object.FindObjectOfType<EnemyRanged>();
         Frames(1);
         Assert.Equal(new Vector3(0, 1, 3), enemy.GetComponent<NavMeshAgent>().destination);
