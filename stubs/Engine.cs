@@ -215,7 +215,7 @@ namespace UnityEngine
 
     public struct RaycastHit
     {
-        public Rigidbody rigidbody;
+        public Transform transform;
     }
 
     public static class Physics
@@ -240,7 +240,7 @@ namespace UnityEngine
                 if (near > far) continue;
                 best = near;
                 found = true;
-                hitInfo.rigidbody = c.GetComponent<Rigidbody>();
+                hitInfo.transform = c.transform;
             }
             return found;
         }

@@ -50,6 +50,9 @@ namespace UnityEngine
             return new Quaternion(axis.x * s, axis.y * s, axis.z * s, (float)Math.Cos(h));
         }
 
+        // z, then x, then y, as Unity turns
+        public static Quaternion Euler(float x, float y, float z) => AngleAxis(y, Vector3.up) * AngleAxis(x, new Vector3(1, 0, 0)) * AngleAxis(z, Vector3.forward);
+
         public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
             a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
             a.w * b.y + a.y * b.w + a.z * b.x - a.x * b.z,
@@ -63,6 +66,11 @@ namespace UnityEngine
         }
 
         public override string ToString() => $"({x:0.##}, {y:0.##}, {z:0.##}, {w:0.##})";
+    }
+
+    public static class Mathf
+    {
+        public static float Abs(float f) { return Math.Abs(f); }
     }
 
     public struct Color

@@ -65,6 +65,10 @@ public class JobTests
         ps.transform.position = new Vector3(0, 3, 0);
         Frames(5, KeyCode.Space);
         Assert.Equal(3, ps.transform.position.y);
+        ps.transform.position = new Vector3(0, 2, 4);
+        Frames(5, KeyCode.Space, KeyCode.A);
+        Assert.Equal(2, ps.transform.position.y);
+        Assert.True(ps.transform.position.z > 4);
     }
 
     [Fact]
@@ -112,6 +116,10 @@ public class JobTests
             ps.transform.position = new Vector3(0, 1, 8);
             Frames(1, keys);
         }
+        ps.transform.position = new Vector3(0, 1, 8);
+        Frames(1, KeyCode.Keypad1);
+        Assert.Equal(2, nomov.hp);
+        Assert.False(ps.LeftGO.GetComponent<Animator>().GetBool("attack"));
         Enter();
         Assert.Equal(2, nomov.hp);
         Enter(KeyCode.Alpha1);
@@ -170,7 +178,8 @@ public class JobTests
         Assert.Equal(new Vector3(0, 1, 3), enemy.GetComponent<NavMeshAgent>().destination);
         Assert.Contains(Gizmos.drawn, d => d.StartsWith("sphere (0, 1, 3) r1.5"));
         Assert.False(enemy.arrived);
-        enemy.transform.position = new Vector3(0, 1, 3);
+        enemy.GetComponent<NavMeshAgent>().speed = 0;
+        enemy.transform.position = new Vector3(0, 1, 3.05f);
         Frames(1);
         Assert.True(enemy.arrived);
         enemy.clearTarget();
@@ -182,7 +191,12 @@ public class JobTests
         Assert.NotNull(enemy.GetComponent<EnemyRanged>());
         enemy.damage(1);
         Frames(1);
-        Assert.Null(enemy.GetComponent<EnemyRanged>());
+        Assert.Equal(0, Count("EnemyRanged"));
+        EnemyMelee melee = Object.FindObjectOfType<EnemyMelee>();
+        melee.transform.position = new Vector3(0, 1, 10);
+        melee.damage(21);
+        Frames(1);
+        Assert.Equal(0, Count("EnemyMelee"));
     }
 
     [Fact]
@@ -210,7 +224,7 @@ public class JobTests
         Frames(200);
         Assert.Equal(3, enemy.transform.position.z);
         GameObject shot = PlayerLoop.objects.Last(g => g.name == "shot(Clone)");
-        Assert.Equal(new Vector3(0, 1.5f, 3), shot.transform.position);
+        Assert.Equal(1.5f, shot.transform.position.y);
         Assert.Equal(0.06f, shot.GetComponent<Rigidbody>().velocity.z, 4);
     }
 
@@ -219,10 +233,13 @@ public class JobTests
     {
         PlayerScript ps = Level();
         Object.FindObjectOfType<EnemyRanged>().transform.position = new Vector3(0, 1, 3);
-        Frames(1);
+        Frames(50);
+        Assert.Equal(2, Count("shot(Clone)"));
         ps.transform.position = new Vector3(0, 1, -10);
         Frames(100);
-        Assert.Equal(1, Count("shot(Clone)"));
+        Assert.Equal(2, Count("shot(Clone)"));
+        Frames(50);
+        Assert.Equal(3, Count("shot(Clone)"));
     }
 
     [Fact]
@@ -230,7 +247,11 @@ public class JobTests
     {
         PlayerScript ps = Level();
         Frames(1);
-        Assert.Equal(2, Count("bullet(Clone)"));
+        Assert.Equal(1, Count("bullet(Clone)"));
+        Frames(29);
+        Assert.Equal(0, Count("bullet(Clone)"));
+        Frames(29);
+        Assert.Equal(1, Count("bullet(Clone)"));
         ps.transform.position = new Vector3(0, 1, 65);
         Frames(1);
         Assert.Equal(17, ps.HPcurrent);
@@ -246,6 +267,7 @@ public class JobTests
         ps.transform.position = new Vector3(0, 3, 65);
         Frames(1);
         Assert.Equal(0, Count("Player"));
+        Assert.Equal(0, Count("bullet(Clone)"));
     }
 
     [Fact]
@@ -275,11 +297,13 @@ public class JobTests
         PlayerScript2 ps = Object.FindObjectOfType<PlayerScript2>();
         Frames(10, KeyCode.D);
         Assert.True(ps.transform.position.z < 0 && Camera.main.transform.position.z < 0);
-        Assert.Equal(-90, ps.RotatePlayer.transform.rotation.y);
+        Assert.True(ps.RotatePlayer.transform.rotation * Vector3.forward == new Vector3(-1, 0, 0));
         Assert.Equal("20 / 20", ps.HPShow.txt.text);
         Frames(1, KeyCode.Space);
         Frames(1);
         Assert.True(ps.transform.position.y > 1);
+        Frames(1, KeyCode.A);
+        Assert.True(ps.RotatePlayer.transform.rotation * Vector3.forward == new Vector3(1, 0, 0));
     }
 
     [Fact]

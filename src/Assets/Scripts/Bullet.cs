@@ -6,15 +6,19 @@ public class Bullet : MonoBehaviour
 {
     public float speed = 1f;
 
-    void Update()
+    void Start()
     {
         StartCoroutine(shoter());
+    }
+
+    void Update()
+    {
         transform.Translate(Vector3.forward * speed * Time.deltaTime, Space.Self); //superceded by addforce
 
     }
 
     void OnTriggerEnter(Collider other) {
-        Destroy(this);
+        Destroy(gameObject);
         Destroy(other.gameObject);
     }
 
@@ -22,8 +26,8 @@ public class Bullet : MonoBehaviour
     {
         while (true)
         {
-            Destroy(this);
             yield return new WaitForSeconds(0.5f);
+            Destroy(gameObject);
         }
     }
 

@@ -21,6 +21,7 @@ public class EnemyRanged : EnemyScript
             if(c != null)
             {
                 StopCoroutine(c);
+                c = null;
 
             }
 
@@ -34,7 +35,8 @@ public class EnemyRanged : EnemyScript
         }
         else
         {
-            c = StartCoroutine("FireContinuously");
+            if(c == null)
+                c = StartCoroutine("FireContinuously");
         }
 
         base.Update();

@@ -31,14 +31,14 @@ public class EnemyScript : PositionDebug
         pos = target.position + targetOffset;
         NMA.SetDestination(pos);
 
-        if((NMA.gameObject.transform.position.x == NMA.destination.x) && (NMA.gameObject.transform.position.z == NMA.destination.z))
+        if((Mathf.Abs(NMA.gameObject.transform.position.x - NMA.destination.x) < 0.1f) && (Mathf.Abs(NMA.gameObject.transform.position.z - NMA.destination.z) < 0.1f))
         {
             arrived = true;
         }else
             arrived = false;
 
-        if(HP == 0)
-            Destroy(this);
+        if(HP <= 0)
+            Destroy(gameObject);
 
     }
 

@@ -52,7 +52,7 @@ public class PlayerScript : MonoBehaviour
         RaycastHit hit;
         if(Physics.Raycast(transform.position, Vector3.down, out hit, groundCheckDistance))
         {
-            if(hit.rigidbody.gameObject.layer == 6){ return true;}else { return false;}
+            if(hit.transform.gameObject.layer == 6){ return true;}else { return false;}
         }
 
         return false;
@@ -90,7 +90,7 @@ public class PlayerScript : MonoBehaviour
 
         playerPos = transform.position;
 
-        if(Input.GetKey(KeyCode.Keypad1) || Input.GetKey(KeyCode.Alpha1) && hasSword){
+        if((Input.GetKey(KeyCode.Keypad1) || Input.GetKey(KeyCode.Alpha1)) && hasSword){
             AR.ani.SetBool("attack", true); 
         }else
             AR.ani.SetBool("attack", false);
@@ -128,7 +128,7 @@ public class PlayerScript : MonoBehaviour
 
         if(other.CompareTag("Enemy"))
         {
-            if(Input.GetKey(KeyCode.Keypad1) || Input.GetKey(KeyCode.Alpha1) && hasSword)
+            if((Input.GetKey(KeyCode.Keypad1) || Input.GetKey(KeyCode.Alpha1)) && hasSword)
             {
                 StartCoroutine(attack(other));
             }

@@ -41,7 +41,7 @@ public class PlayerScript2 : MonoBehaviour
         RaycastHit hit;
         if(Physics.Raycast(transform.position, Vector3.down, out hit, groundCheckDistance))
         {
-            if(hit.rigidbody.gameObject.layer == 6){ return true;}else { return false;}
+            if(hit.transform.gameObject.layer == 6){ return true;}else { return false;}
         }
 
         return false;
@@ -86,7 +86,7 @@ public class PlayerScript2 : MonoBehaviour
     {
         tR = true;
         tL = false;
-        RotatePlayer.transform.rotation = new Quaternion(0, 90, 0, 0);
+        RotatePlayer.transform.rotation = Quaternion.Euler(0, 90, 0);
         
     }
 
@@ -94,7 +94,7 @@ public class PlayerScript2 : MonoBehaviour
     {
         tL = true;
         tR = false;
-        RotatePlayer.transform.rotation = new Quaternion(0, -90, 0, 0);
+        RotatePlayer.transform.rotation = Quaternion.Euler(0, -90, 0);
     }
 
     private void FixedUpdate()

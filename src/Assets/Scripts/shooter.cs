@@ -15,19 +15,22 @@ public class shooter : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        
+        StartCoroutine(shooer());
     }
 
     // Update is called once per frame
     void Update()
     {
-        StartCoroutine(shooer());
+        
     }
 
     IEnumerator shooer()
     {
-        Instantiate(bullet, transform.position, transform.rotation);
-        yield return new WaitForSeconds(shooterSpeed*2);
+        while (true)
+        {
+            Instantiate(bullet, transform.position, transform.rotation);
+            yield return new WaitForSeconds(shooterSpeed*2);
+        }
     }
 
     void OnCollisionEnter(Collision collision)
