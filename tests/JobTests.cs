@@ -225,6 +225,7 @@ public class JobTests
         Assert.Equal(3, enemy.transform.position.z);
         GameObject shot = PlayerLoop.objects.Last(g => g.name == "shot(Clone)");
         Assert.Equal(1.5f, shot.transform.position.y);
+        Assert.Equal(3.03f, shot.transform.position.z, 2);
         Assert.Equal(0.06f, shot.GetComponent<Rigidbody>().velocity.z, 4);
     }
 
