@@ -18,7 +18,7 @@ public class menuScript : MonoBehaviour
         cam1.enabled = false;
     }
 
-    void s()
+    void switchCamera()
     {
         if(tog)
         {
@@ -40,7 +40,7 @@ public class menuScript : MonoBehaviour
     {
         
         if(Input.GetKeyDown(KeyCode.F5))
-            s();
+            switchCamera();
     }
 
     
