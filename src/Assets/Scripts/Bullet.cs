@@ -8,7 +8,7 @@ public class Bullet : MonoBehaviour
 
     void Start()
     {
-        StartCoroutine(shoter());
+        StartCoroutine(destroyAfterLifetime());
     }
 
     void Update()
@@ -22,7 +22,7 @@ public class Bullet : MonoBehaviour
         Destroy(other.gameObject);
     }
 
-    IEnumerator shoter()
+    IEnumerator destroyAfterLifetime()
     {
         while (true)
         {
