@@ -15,7 +15,7 @@ public class shooter : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        StartCoroutine(shooer());
+        StartCoroutine(fireContinuously());
     }
 
     // Update is called once per frame
@@ -24,7 +24,7 @@ public class shooter : MonoBehaviour
         
     }
 
-    IEnumerator shooer()
+    IEnumerator fireContinuously()
     {
         while (true)
         {
