@@ -7,8 +7,8 @@ public class EnemyRanged : EnemyScript
     public GameObject cannon;
     public GameObject shot;
 
-    Coroutine c;
-    GameObject currentC;
+    Coroutine firing;
+    GameObject currentShot;
     protected override void Start()
     {
         base.Start();
@@ -18,10 +18,10 @@ public class EnemyRanged : EnemyScript
     {
         if(!arrived)
         {
-            if(c != null)
+            if(firing != null)
             {
-                StopCoroutine(c);
-                c = null;
+                StopCoroutine(firing);
+                firing = null;
 
             }
 
@@ -35,8 +35,8 @@ public class EnemyRanged : EnemyScript
         }
         else
         {
-            if(c == null)
-                c = StartCoroutine("FireContinuously");
+            if(firing == null)
+                firing = StartCoroutine("FireContinuously");
         }
 
         base.Update();
@@ -46,8 +46,8 @@ public class EnemyRanged : EnemyScript
     {
         while (true)
         {
-            currentC = Instantiate(shot, cannon.transform.position, cannon.transform.rotation);
-            if(currentC != null){ currentC.GetComponent<Rigidbody>().AddForce(new Vector3(0, 0, 3));}
+            currentShot = Instantiate(shot, cannon.transform.position, cannon.transform.rotation);
+            if(currentShot != null){ currentShot.GetComponent<Rigidbody>().AddForce(new Vector3(0, 0, 3));}
             yield return new WaitForSeconds(0.75f);
         }
     }
