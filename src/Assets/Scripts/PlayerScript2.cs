@@ -102,13 +102,13 @@ public class PlayerScript2 : MonoBehaviour
         
         
         Vector3 desiredPosition = camobj.transform.position + offset;
-        Vector3 smoothedPostion = Vector3.Lerp(playerPos, desiredPosition, smoothSpeed);
-        camobj.transform.position = new Vector3(-10, smoothedPostion.y, smoothedPostion.z);
+        Vector3 smoothedPosition = Vector3.Lerp(playerPos, desiredPosition, smoothSpeed);
+        camobj.transform.position = new Vector3(-10, smoothedPosition.y, smoothedPosition.z);
 
 
         Vector3 desiredPositionR2 = r2.transform.position + offset;
-        Vector3 smoothedPostionR2 = Vector3.Lerp(playerPos, desiredPositionR2, smoothSpeedR2);
-        r2.transform.position = new Vector3(-1, r2.transform.position.y, smoothedPostionR2.z);
+        Vector3 smoothedPositionR2 = Vector3.Lerp(playerPos, desiredPositionR2, smoothSpeedR2);
+        r2.transform.position = new Vector3(-1, r2.transform.position.y, smoothedPositionR2.z);
     }
 
     public void damage(int val)
