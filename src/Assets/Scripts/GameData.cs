@@ -11,9 +11,6 @@ public abstract class GameData : MonoBehaviour
     private static Vector3 _mousePos;
     private static Vector3 GetMousePos()
     {
-        Camera cam;
-        cam = Camera.main;
-
         _mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition) + new Vector3(0, 0, 10);//fed input to update while changing resolution
         return _mousePos;
     }
