@@ -43,7 +43,7 @@ public class basic_mov : MonoBehaviour
     private bool tR;
 
     void Start() {
-        AR = GetComponent<Animation_runner>();;
+        AR = GetComponent<Animation_runner>();
 
         inHP = hp;
 
@@ -84,7 +84,7 @@ public class basic_mov : MonoBehaviour
 
         currentGoToPosition = reachedPointA ? pointB : pointA;
 
-            if(LR(transform.position, currentGoToPosition.transform.position))
+            if(LR(transform.position, currentGoToPosition.position))
             {
                 if(!tR) { Tright();}
             }else
