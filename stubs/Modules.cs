@@ -1,4 +1,4 @@
-// Stand-in for Unity's engine, written for these scripts: the UI, AI, scene and TextMeshPro parts they call.
+// Stand-in for Unity's engine, written for these scripts: the UI, AI, scene, serialization and TextMeshPro parts they call.
 using System;
 
 namespace UnityEngine.UI
@@ -51,4 +51,9 @@ namespace TMPro
     {
         public string text;
     }
+}
+
+namespace UnityEngine.Serialization
+{
+    public class FormerlySerializedAs : Attribute { public FormerlySerializedAs(string oldName) { } }
 }

@@ -209,7 +209,7 @@ public class JobTests
         ps.transform.position = new Vector3(0, 1, 33);
         Frames(200);
         Assert.Equal(19, ps.HPcurrent);
-        Assert.True(melee.reteting);
+        Assert.True(melee.retreating);
         Frames(400);
         Assert.Equal(53, melee.transform.position.z, 2);
         Assert.Equal(19, ps.HPcurrent);

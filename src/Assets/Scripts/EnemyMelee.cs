@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.Serialization;
 
 
 /// <summary>
@@ -7,7 +8,7 @@ using UnityEngine;
 public class EnemyMelee : EnemyScript
 {
     public int Edamage = 1;
-    public bool reteting = false;
+    [FormerlySerializedAs("reteting")] public bool retreating = false;
     private Vector3 ogSpawn;
 
     protected override void Start()
@@ -31,20 +32,20 @@ public class EnemyMelee : EnemyScript
         if(other.gameObject.CompareTag("Player"))
         {
             other.GetComponent<PlayerScript>().damage(Edamage);
-            reteting = true;
+            retreating = true;
         }
     }
 
     void Behaviour()
     {
-        if(!arrived && !reteting){
+        if(!arrived && !retreating){
             Debug.Log("attacking");
 
             if(player.LorR(gameObject.transform.position)){ targetOffset = new Vector3(0, 0, -1); }else { targetOffset = new Vector3(0, 0, 1); }
 
         }
 
-        if(arrived && reteting){
+        if(arrived && retreating){
             //go back
             Debug.Log("running away");
             if(player.LorR(gameObject.transform.position)){ targetOffset = new Vector3(0, 0, -20); }else { targetOffset = new Vector3(0, 0, 20); }
