@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// One test a job of shared/JOBS.md, through play/'s scenes and the stand-in's frame loop, then the rules the jobs rest on.
+// One test for each thing the game does, through play/'s scenes and the stand-in's frame loop, then the rules those rest on.
 public class JobTests
 {
     static void Frames(int n, params KeyCode[] keys)
